@@ -1,0 +1,31 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Input.Touch;
+using Microsoft.Xna.Framework.Media;
+
+namespace BubbleBirds
+{
+    /// <summary>
+    /// Last level: highest target (1800) with speed setting 5.
+    /// </summary>
+    class Level10 : Level
+    {
+        #region Overriden Methods
+
+        public override void Initialize(SpriteBatch Sprite, ContentManager Content, GraphicsDeviceManager Graphics, double width, double height,int levelNum)
+        {
+            base.Initialize(Sprite, Content, Graphics, width, height, levelNum);
+            // Must be set before IntializeBirds so the birds are built with this level's values.
+            m_levelNumber = levelNum;
+            m_maxScore = 1800;
+            m_lSpeedCount = 5;
+            IntializeBirds();
+        }
+        
+        #endregion
+    }
+}
