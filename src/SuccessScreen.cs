@@ -121,8 +121,8 @@ namespace BubbleBirds
                      m_hmefreezCnt++;
                      if (m_hmefreezCnt > 5)
                      {
-                         // Home ends with the same RaiseNextLevelEvent as play.
-                         RaiseNextLevelEvent();
+                         // Home leads to the play options, as on the other screens.
+                         RaisePlayOptionsEvent(true);
                          m_hmefreezCnt = 0;
                      }
                  }

@@ -75,6 +75,18 @@ namespace BubbleBirds.Tests
         }
 
         [Fact]
+        public void SuccessScreenHomeLeadsToPlayOptionsAndKeepsProgress()
+        {
+            StartLevel1();
+            Shoot();
+            Assert.IsType<SuccessScreen>(Screen);
+
+            Tap(560, 936);
+            RunUntil(() => Screen is PlayOptions);
+            Assert.Equal(2, new SerializeData().LoadData().LevelCompleted);
+        }
+
+        [Fact]
         public void LevelWhoseBirdsAreGoneBelowTargetShowsFailureAndRetryRestartsIt()
         {
             StartLevel1();
