@@ -86,8 +86,7 @@ namespace Android.Widget
 {
     public enum Orientation
     {
-        Horizontal,
-        Vertical
+        Vertical = 1
     }
 
     public class FrameLayout : ViewGroup
