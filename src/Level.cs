@@ -284,7 +284,9 @@ namespace BubbleBirds
         /// <summary>
         /// The level's flock: rows of five birds, one of each colour, spread across the play width
         /// and starting above the top at staggered heights. A level gets enough rows for one and a
-        /// half times its target, a screen without a target one row.
+        /// half times its target, a screen without a target one row. The rows are spaced by the
+        /// level's speed (a bird moves Speed pixels a frame), so a row reaches the play area every
+        /// 120 frames at every level and on every screen.
         /// </summary>
         public void IntializeBirds()
         {
@@ -311,7 +313,7 @@ namespace BubbleBirds
                     ScalingWidth = m_scalingWidth,
                     ScalingHeight = m_scalingHeight,
                     PositionX = (int)((15 + column * 120) * m_scalingWidth + Gap),
-                    PositionY = -(int)((90 + row * 160 + column * 32) * m_scalingHeight),
+                    PositionY = -(int)((90 + column * 32) * m_scalingHeight) - row * m_lSpeedCount * 120,
                     Speed = m_lSpeedCount,
                     Color = s_birdColors[color],
                     HitScore = s_birdHitScores[color]

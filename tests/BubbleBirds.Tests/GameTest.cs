@@ -108,18 +108,21 @@ namespace BubbleBirds.Tests
         }
 
         /// <summary>
-        /// Fires at a bird on screen whenever no bullet flies, until the given number of the
-        /// screen's birds are hit or the screen is replaced.
+        /// Fires at a bird on screen whenever no bullet flies, as a player would, at most once every
+        /// 30 frames (two shots a second), until the given number of the screen's birds are hit
+        /// or the screen is replaced.
         /// </summary>
         protected void Shoot(int hits = int.MaxValue)
         {
             Level level = Screen;
             double height = Get<double>(m_core, "m_height");
+            int lastShot = -30;
             for (int frame = 0; frame < 5000 && Screen == level && level.BubbleBirdList.FindAll(bird => bird.IsHit).Count < hits; frame++)
             {
                 BubbleBird target = level.BubbleBirdList.Find(bird => bird.m_paramObject.IsObjectActive && bird.m_birdRect.Y >= 0 && bird.m_birdRect.Bottom < height * 3 / 4);
-                if (target != null && !Get<bool>(level, "m_bulletRaise"))
+                if (target != null && !Get<bool>(level, "m_bulletRaise") && frame - lastShot >= 30)
                 {
+                    lastShot = frame;
                     TapScreen(target.m_birdRect.Center.ToVector2());
                 }
                 else

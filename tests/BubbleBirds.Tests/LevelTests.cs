@@ -127,10 +127,15 @@ namespace BubbleBirds.Tests
             Assert.NotSame(bullet, Get<Bullet>(tutorial, "m_hitter"));
         }
 
+        /// <summary>
+        /// Every level's flock is worth one and a half times its target, and its rows reach the
+        /// play area the same number of frames apart, whatever the level's speed.
+        /// </summary>
         [Fact]
         public void EveryLevelsFlockCanReachItsTarget()
         {
             StartLevel1();
+            int rowFrames = 0;
             for (int level = 1; level <= 10; level++)
             {
                 typeof(Level).GetMethod("RaiseCurrentLevelEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Screen, new object[] { level, false });
@@ -141,6 +146,16 @@ namespace BubbleBirds.Tests
                 }
                 Assert.Equal(level, Get<int>(Screen, "m_levelNumber"));
                 Assert.True(flockScore >= Screen.m_maxScore * 3 / 2, "level " + level);
+
+                // The first bird of row 0 and of row 1 stand in the same column.
+                BubbleBird first = Screen.BubbleBirdList[0], nextRow = Screen.BubbleBirdList[9];
+                Assert.Equal(first.m_birdRect.X, nextRow.m_birdRect.X);
+                int frames = (first.m_birdRect.Y - nextRow.m_birdRect.Y) / first.m_paramObject.Speed;
+                if (level > 1)
+                {
+                    Assert.True(rowFrames == frames, "level " + level);
+                }
+                rowFrames = frames;
             }
         }
     }
