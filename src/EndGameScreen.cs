@@ -64,9 +64,8 @@ namespace BubbleBirds
         {
             if (gesture.GestureType == GestureType.Tap)
             {
-                // The tap is widened into a 70-by-70 box, scaled by screen size rather than by the
-                // scaling factors, so a near miss still counts.
-                Rectangle rect = new Rectangle((int)gesture.Position.X, (int)gesture.Position.Y, (int)(70 * m_screenWidth), (int)(70 * m_screenHeight));
+                // The tap is widened into a 70-by-70 design-unit box, so a near miss still counts.
+                Rectangle rect = new Rectangle((int)gesture.Position.X, (int)gesture.Position.Y, (int)(70 * m_scalingWidth), (int)(70 * m_scalingHeight));
 
                 if (rect.Intersects(m_homeRect))
                 {
