@@ -124,7 +124,7 @@ namespace BubbleBirds
 
         }
         /// <summary>
-        /// A tap can set a button flash and also toggle the sound in the same gesture.
+        /// A tap sets one button's flash or toggles the sound; of two buttons it reaches, the higher wins.
         /// </summary>
         public override void Update(GestureSample gesture, GameTime gameTime)
         {
@@ -132,8 +132,8 @@ namespace BubbleBirds
             {
                 // The hit box is button-sized and grows right and down from the touch point. A tap
                 // counts when this box overlaps a button, so a tap up to 226 units left of or 53
-                // units above a button still hits it. For example, a tap at y 745 reaches y 798
-                // and overlaps the sound icon at 796.
+                // units above a button still hits it. A tap near a button's lower edge also reaches
+                // the button below, so the else-ifs give it to the button tapped.
                 Rectangle helperRect = new Rectangle((int)gesture.Position.X, (int)gesture.Position.Y, (int)(226 * m_scalingWidth), (int)(53 * m_scalingHeight));
                 if (helperRect.Intersects(m_startGameRect))
                 {
@@ -141,7 +141,7 @@ namespace BubbleBirds
                     m_RaiseWhite = true;
                     m_raiseCount = 1;
                 }
-                if (helperRect.Intersects(m_selectLevelRect))
+                else if (helperRect.Intersects(m_selectLevelRect))
                 {
 
                     m_RaiseWhite = true;
@@ -149,7 +149,7 @@ namespace BubbleBirds
 
                 }
                 // The else-if makes each tap toggle the sound only once.
-                if (helperRect.Intersects(m_soundRect) && m_sound)
+                else if (helperRect.Intersects(m_soundRect) && m_sound)
                 {
                     m_sound = false;
                     RaiseSoundEvent(m_sound);
