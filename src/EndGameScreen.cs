@@ -18,16 +18,16 @@ namespace BubbleBirds
         #region Overriden Methods
 
         /// <summary>
-        /// Birds must exist before the colour loop below, so IntializeBirds runs first; the loop
+        /// Birds must exist before the colour loop below, so InitializeBirds runs first; the loop
         /// then overrides each bird's speed by colour, ignoring the level's speed setting.
         /// </summary>
         public override void Initialize(SpriteBatch Sprite, ContentManager Content, GraphicsDeviceManager Graphics, double width, double height, int levelNum)
         {
             base.Initialize(Sprite, Content, Graphics, width, height, levelNum);
 
-            IntializeBirds();
+            InitializeBirds();
 
-            // Colours not listed here keep whatever speed IntializeBirds gave them.
+            // Colours not listed here keep whatever speed InitializeBirds gave them.
             foreach (BubbleBird bird in BubbleBirdList)
             {
                 if (bird.m_paramObject.Color == "red")
@@ -106,13 +106,13 @@ namespace BubbleBirds
                 }
                 if (m_delay == 0)
                 {
-                    m_startAfetrWhiteRaise = true;
+                    m_startAfterWhiteRaise = true;
                     m_RaiseWhite = false;
                     m_startCount = 1;
                 }
             }
 
-            if (m_startAfetrWhiteRaise == true)
+            if (m_startAfterWhiteRaise == true)
             {
                 // Waits about 20 more counts before leaving the screen; the else branch adds a
                 // second increment, so below 20 the counter climbs by 2 per frame and the wait is
@@ -122,7 +122,7 @@ namespace BubbleBirds
                 if (m_raisedelay > 20)
                 {
                     // Once past the threshold this fires on every later frame, as nothing resets
-                    // m_startAfetrWhiteRaise here.
+                    // m_startAfterWhiteRaise here.
                     if (m_startCount == 1)
                     {
                         RaisePlayOptionsEvent(true);

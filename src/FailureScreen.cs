@@ -23,7 +23,7 @@ namespace BubbleBirds
 
             // Birds must exist before the colour loop overrides their speeds; unlisted colours
             // keep their level speed.
-            IntializeBirds();
+            InitializeBirds();
             // Hides the score display on this screen.
             ScoreNotShow = true;
 
@@ -95,7 +95,7 @@ namespace BubbleBirds
                     }
                     if (m_delay == 0)
                     {
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 1;
                     }
@@ -114,14 +114,14 @@ namespace BubbleBirds
                     }
                     if (m_delay == 0)
                     {
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 2;
                     }
                 }
             }
 
-            if (m_startAfetrWhiteRaise == true)
+            if (m_startAfterWhiteRaise == true)
             {
                 // Around 20 counts of delay before acting; the extra increment in the else branch
                 // doubles the rate below the threshold.

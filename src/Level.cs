@@ -46,11 +46,11 @@ namespace BubbleBirds
 
         // Tutorial countdown: m_getReadyPlayCount 1 to 5 once every bird is hit.
         protected int m_getReadyPlayCount, m_playGameCount, m_countDownFrames;
-        protected Texture2D m_instrcutionText, m_countFourTex, m_countThreeTex, m_countTwoTex, m_countOneTex, m_getReadyText;
+        protected Texture2D m_instructionText, m_countFourTex, m_countThreeTex, m_countTwoTex, m_countOneTex, m_getReadyText;
         protected Rectangle m_tapBubbleBirdsRect, m_fourRect, m_threeRect, m_twoRect, m_oneRect, m_getReadyRect;
 
         // Button flash and the wait after it, shared by the menu screens.
-        protected bool m_RaiseWhite, m_startAfetrWhiteRaise;
+        protected bool m_RaiseWhite, m_startAfterWhiteRaise;
         protected int m_raiseCount, m_startCount;
         protected float m_delay, m_raisedelay;
         protected Texture2D m_circleWhite, m_homeButton;
@@ -288,7 +288,7 @@ namespace BubbleBirds
         /// level's speed (a bird moves Speed pixels a frame), so a row reaches the play area every
         /// 120 frames at every level and on every screen.
         /// </summary>
-        public void IntializeBirds()
+        public void InitializeBirds()
         {
             int rowScore = 0;
             foreach (int hitScore in s_birdHitScores)

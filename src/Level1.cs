@@ -19,12 +19,12 @@ namespace BubbleBirds
         public override void Initialize(SpriteBatch Sprite, ContentManager Content, GraphicsDeviceManager Graphics, double width, double height, int levelNum)
         {
             base.Initialize(Sprite, Content, Graphics, width, height, levelNum);
-            // The level number and target have to be set before IntializeBirds, which may read
+            // The level number and target have to be set before InitializeBirds, which may read
             // them.
             m_levelNumber = levelNum;
             m_maxScore = 100;
             m_lSpeedCount = 3;
-            IntializeBirds();
+            InitializeBirds();
         }
         
         #endregion

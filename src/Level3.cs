@@ -20,11 +20,11 @@ namespace BubbleBirds
         {
             
             base.Initialize(Sprite, Content, Graphics, width, height, levelNum);
-            // Must be set before IntializeBirds so the birds are built with this level's values.
+            // Must be set before InitializeBirds so the birds are built with this level's values.
             m_levelNumber = levelNum;
             m_maxScore = 400;
             m_lSpeedCount = 4;
-            IntializeBirds();
+            InitializeBirds();
         }
 
         #endregion

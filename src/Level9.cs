@@ -19,11 +19,11 @@ namespace BubbleBirds
         public override void Initialize(SpriteBatch Sprite, ContentManager Content, GraphicsDeviceManager Graphics, double width, double height, int levelNum)
         {
             base.Initialize(Sprite, Content, Graphics, width, height, levelNum);
-            // Must be set before IntializeBirds so the birds are built with this level's values.
+            // Must be set before InitializeBirds so the birds are built with this level's values.
             m_levelNumber = levelNum;
             m_maxScore = 1400;
             m_lSpeedCount = 5;
-            IntializeBirds();
+            InitializeBirds();
         }  
         
         #endregion

@@ -21,7 +21,7 @@ namespace BubbleBirds
         /// True until the first shot is fired; afterwards the "tap the birds" text is no longer
         /// drawn.
         /// </summary>
-        bool m_insruction = true;
+        bool m_instruction = true;
 
         #endregion
 
@@ -33,7 +33,7 @@ namespace BubbleBirds
            // Hides the score during the tutorial.
            ScoreNotShow = true;
 
-            // Birds are placed by hand instead of through IntializeBirds. Speed 0 keeps them
+            // Birds are placed by hand instead of through InitializeBirds. Speed 0 keeps them
             // still, so each colour can be tried, and every ObjectId is unique.
             BubbleBirdList.Add(new BubbleBird(new ObjectParams
             {
@@ -124,7 +124,7 @@ namespace BubbleBirds
             }                
 
             m_background = this.ContentBackup.LoadTexture("Content/instructionpage");
-            m_instrcutionText = this.ContentBackup.LoadTexture("Content/showtapbirds");
+            m_instructionText = this.ContentBackup.LoadTexture("Content/showtapbirds");
             m_countFourTex = this.ContentBackup.LoadTexture("Content/four");
             m_countThreeTex = this.ContentBackup.LoadTexture("Content/three");
             m_countTwoTex = this.ContentBackup.LoadTexture("Content/two");
@@ -158,9 +158,9 @@ namespace BubbleBirds
             // Background first, so the instruction text, birds and countdown all draw over it.
             m_spriteBatch.Draw(m_background, new Rectangle(Gap, 0, (int)m_screenWidth, (int)m_screenHeight), Color.White);
 
-            if (m_insruction == true)
+            if (m_instruction == true)
             {
-                m_spriteBatch.Draw(m_instrcutionText, m_tapBubbleBirdsRect, Color.White);
+                m_spriteBatch.Draw(m_instructionText, m_tapBubbleBirdsRect, Color.White);
             }
 
             foreach (BubbleBird b in BubbleBirdList)
@@ -173,7 +173,7 @@ namespace BubbleBirds
                 m_hitter.MoveObject();
                 m_bulletRect = m_hitter.m_bullRect;
                 // Any shot permanently hides the instruction text.
-                m_insruction = false;
+                m_instruction = false;
             }
 
             // Runs every frame, even before any shot; it uses whatever bullet rectangle was stored

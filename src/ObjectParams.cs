@@ -36,10 +36,7 @@ namespace BubbleBirds
 
         public Vector2 Vector { get; set; }
 
-        /// <summary>
-        /// Spelled Recangle; callers must use that name.
-        /// </summary>
-        public Rectangle Recangle { get; set; }
+        public Rectangle Rectangle { get; set; }
 
         public Direction Direction { get; set; }
 

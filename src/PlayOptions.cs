@@ -51,7 +51,7 @@ namespace BubbleBirds
                     if (m_delay == 0f)
                     {
                         m_RaiseWhite = false;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_startCount = 1;
                     }
                 }
@@ -64,14 +64,14 @@ namespace BubbleBirds
                     if (m_delay == 0f)
                     {
                         m_RaiseWhite = false;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_startCount = 2;
                     }
                 }
             }
             // Before passing 20, m_raisedelay rises by two each frame, here and in the else
             // branch. It passes 20 on the eleventh frame, at 22.
-            if (m_startAfetrWhiteRaise)
+            if (m_startAfterWhiteRaise)
             {
 
                 m_raisedelay++;

@@ -195,7 +195,7 @@ namespace BubbleBirds
                      if (m_delay > 5)
                      {
                          m_delay = 0;
-                         m_startAfetrWhiteRaise = true;
+                         m_startAfterWhiteRaise = true;
                          m_RaiseWhite = false;
                          m_startCount = 1;
                      }
@@ -207,7 +207,7 @@ namespace BubbleBirds
                     if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 2;
                     }
@@ -219,7 +219,7 @@ namespace BubbleBirds
                     if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 3;
                     }
@@ -231,7 +231,7 @@ namespace BubbleBirds
                 if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 4;
                     }
@@ -243,7 +243,7 @@ namespace BubbleBirds
                     if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 5;
                     }
@@ -255,7 +255,7 @@ namespace BubbleBirds
                     if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 6;
                     }
@@ -267,7 +267,7 @@ namespace BubbleBirds
                     if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 7;
                     }
@@ -279,7 +279,7 @@ namespace BubbleBirds
                     if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 8;
                     }
@@ -291,7 +291,7 @@ namespace BubbleBirds
                     if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 9;
                     }
@@ -303,7 +303,7 @@ namespace BubbleBirds
                 if (m_delay > 5)
                     {
                         m_delay = 0;
-                        m_startAfetrWhiteRaise = true;
+                        m_startAfterWhiteRaise = true;
                         m_RaiseWhite = false;
                         m_startCount = 10;
                     }
@@ -315,7 +315,7 @@ namespace BubbleBirds
                 if (m_delay > 5)
                 {
                     m_delay = 0;
-                    m_startAfetrWhiteRaise = true;
+                    m_startAfterWhiteRaise = true;
                     m_RaiseWhite = false;
                     m_startCount = 11;
                 }
@@ -325,10 +325,10 @@ namespace BubbleBirds
             // m_raisedelay is incremented here and again in the else branch, so it grows by 2 per
             // frame while below the threshold. It reaches 21 on the 11th frame (1, 3, 5, ... 21),
             // which passes "> 20".
-            if (m_startAfetrWhiteRaise)
+            if (m_startAfterWhiteRaise)
             {
                 m_raisedelay++;
-                // Neither m_startAfetrWhiteRaise nor m_raisedelay is reset in this method. Once
+                // Neither m_startAfterWhiteRaise nor m_raisedelay is reset in this method. Once
                 // past the threshold, this branch runs on every later Draw while this screen is
                 // drawn.
                 if (m_raisedelay > 20)

@@ -26,7 +26,7 @@ namespace BubbleBirds
          public override void Initialize(SpriteBatch Sprite, ContentManager Content, GraphicsDeviceManager Graphics, double width, double height,int levelNum)
         {
             base.Initialize(Sprite, Content, Graphics, width, height, levelNum);
-            IntializeBirds();
+            InitializeBirds();
               ScoreNotShow = true;
             // Speed is set by exact, case-sensitive colour name. Birds of any other colour keep
             // their current speed.
