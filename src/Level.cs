@@ -42,7 +42,7 @@ namespace BubbleBirds
         // Fly-away state per colour: the flag, the bird that was hit last and its sprite.
         protected bool m_blueBirdFly, m_skyblueBirdFly, m_yellowBirdFly, m_redBirdFly, m_grayBirdFly;
         protected BubbleBird m_blueHitBubbleBird, m_skyblueHitBubbleBird, m_yellowHitBubbleBird, m_redHitBubbleBird, m_grayHitBubbleBird;
-        protected Texture2D m_blueBirdFlyTex, m_skyblueBirdFlyTex, m_yellowBirdTex, m_redBirdFlyTex, m_gradBirdFlyTex;
+        protected Texture2D m_blueBirdFlyTex, m_skyblueBirdFlyTex, m_yellowBirdFlyTex, m_redBirdFlyTex, m_grayBirdFlyTex;
 
         // Tutorial countdown: m_getReadyPlayCount 1 to 5 once every bird is hit.
         protected int m_getReadyPlayCount, m_playGameCount, m_countDownFrames;
@@ -162,9 +162,9 @@ namespace BubbleBirds
             m_homeButton = ContentBackup.LoadTexture("Content/home");
             m_blueBirdFlyTex = ContentBackup.LoadTexture("Content/bbluefly");
             m_skyblueBirdFlyTex = ContentBackup.LoadTexture("Content/bskybluefly");
-            m_yellowBirdTex = ContentBackup.LoadTexture("Content/byellowfly");
+            m_yellowBirdFlyTex = ContentBackup.LoadTexture("Content/byellowfly");
             m_redBirdFlyTex = ContentBackup.LoadTexture("Content/bredfly");
-            m_gradBirdFlyTex = ContentBackup.LoadTexture("Content/bgrayfly");
+            m_grayBirdFlyTex = ContentBackup.LoadTexture("Content/bgrayfly");
             m_bulletTex = ContentBackup.LoadTexture("Content/bullet");
             m_playBackground = ContentBackup.LoadTexture("Content/playbackground");
 
@@ -260,9 +260,9 @@ namespace BubbleBirds
 
             DrawFlyAway(m_blueBirdFly, m_blueHitBubbleBird, m_blueBirdFlyTex);
             DrawFlyAway(m_skyblueBirdFly, m_skyblueHitBubbleBird, m_skyblueBirdFlyTex);
-            DrawFlyAway(m_yellowBirdFly, m_yellowHitBubbleBird, m_yellowBirdTex);
+            DrawFlyAway(m_yellowBirdFly, m_yellowHitBubbleBird, m_yellowBirdFlyTex);
             DrawFlyAway(m_redBirdFly, m_redHitBubbleBird, m_redBirdFlyTex);
-            DrawFlyAway(m_grayBirdFly, m_grayHitBubbleBird, m_gradBirdFlyTex);
+            DrawFlyAway(m_grayBirdFly, m_grayHitBubbleBird, m_grayBirdFlyTex);
 
             if (m_maxScore > 0 && !m_levelEnded)
             {

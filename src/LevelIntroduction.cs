@@ -198,7 +198,7 @@ namespace BubbleBirds
 
             if (m_yellowBirdFly == true)
             {
-                m_spriteBatch.Draw(m_yellowBirdTex = this.ContentBackup.LoadTexture("Content/byellowfly"), new Rectangle(m_yellowHitBubbleBird.m_birdRect.X, m_yellowHitBubbleBird.m_birdRect.Y, (int)(m_yellowBirdTex.Width * m_scalingWidth), (int)(m_yellowBirdTex.Height * m_scalingHeight)), Color.White);
+                m_spriteBatch.Draw(m_yellowBirdFlyTex = this.ContentBackup.LoadTexture("Content/byellowfly"), new Rectangle(m_yellowHitBubbleBird.m_birdRect.X, m_yellowHitBubbleBird.m_birdRect.Y, (int)(m_yellowBirdFlyTex.Width * m_scalingWidth), (int)(m_yellowBirdFlyTex.Height * m_scalingHeight)), Color.White);
                 m_yellowHitBubbleBird.m_birdRect.Y -= (int)(6 * m_scalingHeight);
             }
 
@@ -210,7 +210,7 @@ namespace BubbleBirds
 
             if (m_grayBirdFly == true)
             {
-                m_spriteBatch.Draw(m_gradBirdFlyTex = this.ContentBackup.LoadTexture("Content/bgrayfly"), new Rectangle(m_grayHitBubbleBird.m_birdRect.X, m_grayHitBubbleBird.m_birdRect.Y, (int)(m_gradBirdFlyTex.Width * m_scalingWidth), (int)(m_gradBirdFlyTex.Height * m_scalingHeight)), Color.White);
+                m_spriteBatch.Draw(m_grayBirdFlyTex = this.ContentBackup.LoadTexture("Content/bgrayfly"), new Rectangle(m_grayHitBubbleBird.m_birdRect.X, m_grayHitBubbleBird.m_birdRect.Y, (int)(m_grayBirdFlyTex.Width * m_scalingWidth), (int)(m_grayBirdFlyTex.Height * m_scalingHeight)), Color.White);
                 m_grayHitBubbleBird.m_birdRect.Y -= (int)(6 * m_scalingHeight);
             }
             // m_getReadyPlayCount steps through the countdown: 1 to 4 show four, three, two and

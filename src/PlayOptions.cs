@@ -134,14 +134,14 @@ namespace BubbleBirds
                 // counts when this box overlaps a button, so a tap up to 226 units left of or 53
                 // units above a button still hits it. A tap near a button's lower edge also reaches
                 // the button below, so the else-ifs give it to the button tapped.
-                Rectangle helperRect = new Rectangle((int)gesture.Position.X, (int)gesture.Position.Y, (int)(226 * m_scalingWidth), (int)(53 * m_scalingHeight));
-                if (helperRect.Intersects(m_startGameRect))
+                Rectangle tapRect = new Rectangle((int)gesture.Position.X, (int)gesture.Position.Y, (int)(226 * m_scalingWidth), (int)(53 * m_scalingHeight));
+                if (tapRect.Intersects(m_startGameRect))
                 {
 
                     m_RaiseWhite = true;
                     m_raiseCount = 1;
                 }
-                else if (helperRect.Intersects(m_selectLevelRect))
+                else if (tapRect.Intersects(m_selectLevelRect))
                 {
 
                     m_RaiseWhite = true;
@@ -149,12 +149,12 @@ namespace BubbleBirds
 
                 }
                 // The else-if makes each tap toggle the sound only once.
-                else if (helperRect.Intersects(m_soundRect) && m_sound)
+                else if (tapRect.Intersects(m_soundRect) && m_sound)
                 {
                     m_sound = false;
                     RaiseSoundEvent(m_sound);
                 }
-                else if (helperRect.Intersects(m_soundRect) && !m_sound)
+                else if (tapRect.Intersects(m_soundRect) && !m_sound)
                 {
                     m_sound = true;
                     RaiseSoundEvent(m_sound);
