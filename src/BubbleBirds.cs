@@ -38,21 +38,21 @@ namespace BubbleBirds
         private Android.Gms.Ads.InterstitialAd m_finalAd;
         adlistener m_intListener;
         Core m_core; 
-        FrameLayout flayout;
-        LinearLayout ll;
+        FrameLayout m_frameLayout;
+        LinearLayout m_bannerLayout;
         
         protected override void OnCreate(Bundle bundle)
         {
           
             base.OnCreate(bundle);
              
-            flayout = new FrameLayout(this);
+            m_frameLayout = new FrameLayout(this);
             
-            ll = new LinearLayout(this);
-            ll.Orientation = Orientation.Vertical;
+            m_bannerLayout = new LinearLayout(this);
+            m_bannerLayout.Orientation = Orientation.Vertical;
 
             m_core = new Core();
-            ll.SetGravity(GravityFlags.CenterHorizontal | GravityFlags.Top);
+            m_bannerLayout.SetGravity(GravityFlags.CenterHorizontal | GravityFlags.Top);
 
 
                 // SmartBanner sizes the banner to the screen width.
@@ -61,28 +61,28 @@ namespace BubbleBirds
                 
 
                 // create the ad listener, with a single line of code that is called when the ad loads.
-                adlistener m_listener = new adlistener();
+                adlistener listener = new adlistener();
 
-                m_listener.AdLoaded +=
+                listener.AdLoaded +=
                     delegate()
                     {
                         return;
                     };
 
                 // connect the ad instance to the ad listener
-                m_bannerAd.AdListener = m_listener;
+                m_bannerAd.AdListener = listener;
 
                 // build the ad request and make the request.
                AdWrapper.CustomBuild(m_bannerAd);
   
 
             // add banner ad
-                flayout.AddView((View)m_core.Services.GetService(typeof(View)));
+                m_frameLayout.AddView((View)m_core.Services.GetService(typeof(View)));
                 // The banner goes inside a top-centred vertical layout so it sits at the top
                 // centre rather than filling the frame.
-                ll.AddView(m_bannerAd);
-                flayout.AddView(ll);
-                SetContentView(flayout); 
+                m_bannerLayout.AddView(m_bannerAd);
+                m_frameLayout.AddView(m_bannerLayout);
+                SetContentView(m_frameLayout); 
                 // Run is called only after the content view is set, so the game view is already
                 // attached when the loop starts.
                 m_core.Run();

@@ -31,29 +31,29 @@ namespace admobDemo
             add
             {
                 AdLoadedEvent handler = adloaded;
-                AdLoadedEvent AL;
+                AdLoadedEvent original;
                 do
                 {
-                    AL = handler;
-                    AdLoadedEvent CL = (AdLoadedEvent)Delegate.Combine(AL, value);
+                    original = handler;
+                    AdLoadedEvent updated = (AdLoadedEvent)Delegate.Combine(original, value);
                     // The compare-exchange loop adds the handler without a lock: if another thread
                     // changed the list meanwhile, the exchange fails, the new list is read and the
                     // combine is retried.
-                    handler = System.Threading.Interlocked.CompareExchange<AdLoadedEvent>(ref adloaded, CL, AL);
-                } while (handler != AL);
+                    handler = System.Threading.Interlocked.CompareExchange<AdLoadedEvent>(ref adloaded, updated, original);
+                } while (handler != original);
             }
             remove
             {
                 AdLoadedEvent handler = adloaded;
-                AdLoadedEvent AL;
+                AdLoadedEvent original;
                 do
                 {
-                    AL = handler;
+                    original = handler;
                     // Removing a handler that was never added leaves the list unchanged; removing
                     // the last one sets it to null.
-                    AdLoadedEvent CL = (AdLoadedEvent)Delegate.Remove(AL, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AdLoadedEvent>(ref adloaded, CL, AL);
-                } while (handler != AL);
+                    AdLoadedEvent updated = (AdLoadedEvent)Delegate.Remove(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AdLoadedEvent>(ref adloaded, updated, original);
+                } while (handler != original);
 
             }
         }
@@ -64,24 +64,24 @@ namespace admobDemo
             add
             {
                 AdClosedEvent handler = adclosed;
-                AdClosedEvent AL;
+                AdClosedEvent original;
                 do
                 {
-                    AL = handler;
-                    AdClosedEvent CL = (AdClosedEvent)Delegate.Combine(AL, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AdClosedEvent>(ref adclosed, CL, AL);
-                } while (handler != AL);
+                    original = handler;
+                    AdClosedEvent updated = (AdClosedEvent)Delegate.Combine(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AdClosedEvent>(ref adclosed, updated, original);
+                } while (handler != original);
             }
             remove
             {
                 AdClosedEvent handler = adclosed;
-                AdClosedEvent AL;
+                AdClosedEvent original;
                 do
                 {
-                    AL = handler;
-                    AdClosedEvent CL = (AdClosedEvent)Delegate.Remove(AL, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AdClosedEvent>(ref adclosed, CL, AL);
-                } while (handler != AL);
+                    original = handler;
+                    AdClosedEvent updated = (AdClosedEvent)Delegate.Remove(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AdClosedEvent>(ref adclosed, updated, original);
+                } while (handler != original);
             }
         }
 
@@ -91,24 +91,24 @@ namespace admobDemo
             add
             {
                 AdOpenedEvent handler = adopened;
-                AdOpenedEvent AL;
+                AdOpenedEvent original;
                 do
                 {
-                    AL = handler;
-                    AdOpenedEvent CL = (AdOpenedEvent)Delegate.Combine(AL, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AdOpenedEvent>(ref adopened, CL, AL);
-                } while (handler != AL);
+                    original = handler;
+                    AdOpenedEvent updated = (AdOpenedEvent)Delegate.Combine(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AdOpenedEvent>(ref adopened, updated, original);
+                } while (handler != original);
             }
             remove
             {
                 AdOpenedEvent handler = adopened;
-                AdOpenedEvent AL;
+                AdOpenedEvent original;
                 do
                 {
-                    AL = handler;
-                    AdOpenedEvent CL = (AdOpenedEvent)Delegate.Remove(AL, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AdOpenedEvent>(ref adopened, CL, AL);
-                } while (handler != AL);
+                    original = handler;
+                    AdOpenedEvent updated = (AdOpenedEvent)Delegate.Remove(original, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AdOpenedEvent>(ref adopened, updated, original);
+                } while (handler != original);
             }
         }
 
