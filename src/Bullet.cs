@@ -57,9 +57,9 @@ namespace BubbleBirds
                 // Until m_project is set the bullet stays at its starting place and is only drawn.
                 if (m_project == true)
                 { 
-                    // Bullets move up by a fixed 70 scaled by the height ratio; m_speed and the
-                    // speed parameter are not used here.
-                    m_bullRect.Y -= (int)(70f * m_paramObject.ScalingHeight);
+                    // Bullets move up by m_speed scaled by the height ratio; the speed parameter
+                    // is not used here.
+                    m_bullRect.Y -= (int)(m_speed * m_paramObject.ScalingHeight);
                 }
             }
      }
