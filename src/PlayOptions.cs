@@ -88,13 +88,11 @@ namespace BubbleBirds
                         }
                         if (GameData.LevelCompleted > 1)
                         {
-                            int helperLevel = GameData.LevelCompleted;
-                            RaiseCurrentLevelEvent(helperLevel, false);
+                            RaiseCurrentLevelEvent(GameData.LevelCompleted, false);
                         }
                         if (GameData.LevelCompleted == 1)
                         {
-                            int lvlCompltd = GameData.LevelCompleted;
-                            RaiseCurrentLevelEvent(lvlCompltd, false);
+                            RaiseCurrentLevelEvent(GameData.LevelCompleted, false);
                         }
                     }
                     if (m_startCount == 2)

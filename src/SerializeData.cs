@@ -1,4 +1,3 @@
-using BubbleBirds;
 using Polenter.Serialization;
 using System;
 using System.Collections.Generic;
@@ -60,13 +59,11 @@ namespace BubbleBirds
                 Environment.SpecialFolder storageLocation = Environment.SpecialFolder.ApplicationData;
                 string filePath = Path.Combine(Environment.GetFolderPath(storageLocation), "BubbleBirds.xml");
                 var deserializer = new SharpSerializer();
-                GameData data = (GameData)deserializer.Deserialize(filePath);
-                return data;
+                return (GameData)deserializer.Deserialize(filePath);
             }
             catch (Exception)
             {
-                GameData data = new GameData();
-                return data;
+                return new GameData();
             }
 
 

@@ -174,8 +174,8 @@ namespace admobDemo
                 adView.AdUnitId = UnitID;
                 // The banner is put at the origin of its parent; in a layout its final place is
                 // set by the parent's gravity.
-                adView.SetX((float)0);
-				adView.SetY((float)0);
+                adView.SetX(0);
+				adView.SetY(0);
                    
                 return adView; 
         } 
