@@ -21,8 +21,8 @@ namespace BubbleBirds
         /// Each counter runs first through the 6-frame flash and then, restarted at 1, through the
         /// wait before the event.
         /// </summary>
-        int m_playfreezCnt;
-        int m_hmefreezCnt;
+        int m_playFreezeCount;
+        int m_homeFreezeCount;
          public override void Initialize(SpriteBatch Sprite, ContentManager Content, GraphicsDeviceManager Graphics, double width, double height,int levelNum)
         {
             base.Initialize(Sprite, Content, Graphics, width, height, levelNum);
@@ -82,48 +82,48 @@ namespace BubbleBirds
              // all.
              if (m_play)
              {
-                 m_playfreezCnt++;
+                 m_playFreezeCount++;
                  m_spriteBatch.Draw(m_circleWhite, m_playCircleWhiteRect, Color.White);
-                 if (m_playfreezCnt > 5)
+                 if (m_playFreezeCount > 5)
                  {
                      m_play = false;
-                     m_playfreezCnt = 0;
+                     m_playFreezeCount = 0;
                      // A non-zero value after the flash is what lets the else branch run the wait.
-                     m_playfreezCnt++;
+                     m_playFreezeCount++;
                     
                  }
              }
              else
-                 if (m_playfreezCnt > 0)
+                 if (m_playFreezeCount > 0)
                  {
-                     m_playfreezCnt++;
-                     if (m_playfreezCnt > 5)
+                     m_playFreezeCount++;
+                     if (m_playFreezeCount > 5)
                      {
                          RaiseNextLevelEvent();
-                         m_playfreezCnt = 0;
+                         m_playFreezeCount = 0;
                      }
                  }
              if (m_home)
              {
-                 m_hmefreezCnt++;
+                 m_homeFreezeCount++;
                  m_spriteBatch.Draw(m_circleWhite, m_homeCircleRect, Color.White);
-                 if (m_hmefreezCnt > 5)
+                 if (m_homeFreezeCount > 5)
                  {
                      m_home = false;
-                     m_hmefreezCnt = 0;
-                     m_hmefreezCnt++;
+                     m_homeFreezeCount = 0;
+                     m_homeFreezeCount++;
                      return;
                  }
              }
              else
-                 if (m_hmefreezCnt > 0)
+                 if (m_homeFreezeCount > 0)
                  {
-                     m_hmefreezCnt++;
-                     if (m_hmefreezCnt > 5)
+                     m_homeFreezeCount++;
+                     if (m_homeFreezeCount > 5)
                      {
                          // Home leads to the play options, as on the other screens.
                          RaisePlayOptionsEvent(true);
-                         m_hmefreezCnt = 0;
+                         m_homeFreezeCount = 0;
                      }
                  }
         }
